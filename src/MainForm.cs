@@ -434,9 +434,11 @@ namespace fmGrabber
                             // stays null and the favourite is deselected.
                             double bestMatchScore = JaroMinimalMatch;
                             GrabberItemList bestMatch = null;
+                            var bestMatchLock = new object();
                             // The inner loop runs over the whole library for every favourite, and
-                            // the outer loop also runs in parallel. Several iterations can update
-                            // bestMatchScore and bestMatch at the same time.
+                            // the outer loop also runs in parallel. The compare-and-set of
+                            // bestMatchScore and bestMatch runs under a lock, so the best song wins
+                            // with its own score.
                             Parallel.ForEach(_collectionList, (song, state2) =>
                             {
                                 // Title and artist proximities are averaged, so each counts for
@@ -444,12 +446,15 @@ namespace fmGrabber
                                 // default 0.9 minimum.
                                 var dblTemp = JaroWinklerUtil.proximity(song.SongTitle, one.SongTitle) + JaroWinklerUtil.proximity(song.SongAuthor, one.SongAuthor);
                                 dblTemp /= 2;
-                                if (dblTemp > bestMatchScore)
+                                lock (bestMatchLock)
                                 {
-                                    bestMatchScore = dblTemp;
-                                    bestMatch = song;
-                                    if (2.0.Equals(dblTemp))
-                                        state2.Stop();
+                                    if (dblTemp > bestMatchScore)
+                                    {
+                                        bestMatchScore = dblTemp;
+                                        bestMatch = song;
+                                        if (2.0.Equals(dblTemp))
+                                            state2.Stop();
+                                    }
                                 }
                             });//inner parallel
                             //Winner RESULTS - step
@@ -549,15 +554,13 @@ namespace fmGrabber
                 var processThread = new Thread(() =>
                 {
                     _processRunning = true;
-                    // When CopyFiles returns false, the GUI is not re-enabled here.
+                    // The GUI is re-enabled whether CopyFiles succeeds or fails.
                     if (CopyFiles(copyDestinationFolderDialog.SelectedPath))
-                    {
                         MessageBox.Show(Resources.finished);
-                        Invoke(new MethodInvoker(delegate
-                        {
-                            GuiEnabled(true);
-                        }));
-                    }
+                    Invoke(new MethodInvoker(delegate
+                    {
+                        GuiEnabled(true);
+                    }));
                     _processRunning = false;
                 });
                 processThread.Start();
