@@ -129,10 +129,9 @@ namespace fmGrabber
 
                     if (_importedList != null && _importedList.Count > 0)
                     {
-                        // This menu caption is set from the worker thread, outside Invoke.
-                        importedFavsToolStripMenuItem.Text = String.Format(Resources.imported_favs, _importedList.Count);
                         Invoke(new MethodInvoker(delegate
                         {
+                            importedFavsToolStripMenuItem.Text = String.Format(Resources.imported_favs, _importedList.Count);
                             listGridView.DataSource = _importedList;
                             MenuStatus(FmMenuStatusEnum.ChoseLibrary);
                             GuiEnabled(true);
@@ -258,7 +257,10 @@ namespace fmGrabber
                         // cc counts only files that were added, not every file enumerated.
                         if ((++cc) % cuttoff == 0)
                         {
-                            clearLibraryCollectionToolStripMenuItem.Text = clearLibraryCollectionToolStripMenuItem.Text.Substring(0, numSongIndex - 1) + " (" + _collectionList.Count + ")";
+                            Invoke(new MethodInvoker(delegate
+                            {
+                                clearLibraryCollectionToolStripMenuItem.Text = clearLibraryCollectionToolStripMenuItem.Text.Substring(0, numSongIndex - 1) + " (" + _collectionList.Count + ")";
+                            }));
                             cuttoff = _random.Next(234) + 1;
                         }
 
@@ -312,7 +314,10 @@ namespace fmGrabber
             }
             // Scanned files are appended to _collectionList, so choosing another folder adds to
             // the existing library rather than replacing it.
-            clearLibraryCollectionToolStripMenuItem.Text = clearLibraryCollectionToolStripMenuItem.Text.Substring(0, numSongIndex - 1) + " (" + _collectionList.Count + ")";
+            Invoke(new MethodInvoker(delegate
+            {
+                clearLibraryCollectionToolStripMenuItem.Text = clearLibraryCollectionToolStripMenuItem.Text.Substring(0, numSongIndex - 1) + " (" + _collectionList.Count + ")";
+            }));
             return true;
         }
 
