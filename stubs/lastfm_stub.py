@@ -35,6 +35,8 @@ def loved_tracks(name, tracks, page, limit):
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"
+
     def do_GET(self):
         query = {key: values[0] for key, values in parse_qs(urlparse(self.path).query).items()}
         if query.get("method", "").lower() != "user.getlovedtracks":
