@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
@@ -75,31 +76,96 @@ namespace fmGrabber.Tests
             Until(() => Ui(() => Form.MainMenuStrip.Enabled && !Field<bool>("_processRunning")));
         }
 
-        /// <summary>Waits for a modal window of that type, acts on it on its own thread and returns it.</summary>
+        /// <summary>
+        /// Waits for a modal window that fits, acts on it on its own thread, waits for it to close
+        /// and returns it.
+        /// </summary>
         public static Form Answer(Func<Form, bool> which, Action<Form> act)
         {
             Form found = null;
             Until(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.IsHandleCreated && f.Visible && which(f))) != null);
             found.Invoke(new MethodInvoker(() => act(found)));
+            Until(() => found.IsDisposed || !found.Visible);
             return found;
         }
 
-        /// <summary>Waits for a message box, presses its button and returns its text.</summary>
-        public static string AnswerMessage()
+        /// <summary>Waits for a message box whose text holds that part, presses its button and returns its text.</summary>
+        public static string AnswerMessage(string part = "")
         {
-            string text = null;
-            Answer(f => f.GetType().Name == "MessageBoxForm", f =>
-            {
-                text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                ((Button)f.AcceptButton).PerformClick();
-            });
-            return text;
+            Func<Form, string> text = f => (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            return text(Answer(f => f.GetType().Name == "MessageBoxForm" && text(f).Contains(part), f => ((Button)f.AcceptButton).PerformClick()));
         }
 
-        /// <summary>Waits for a folder dialog (any Form with an AcceptButton that is no message box) and presses OK.</summary>
-        public static void AnswerFolder()
+        /// <summary>
+        /// Sets the folder dialog's path, clicks the menu item that opens it and presses its OK.
+        /// </summary>
+        public void ChooseFolder(string dialog, string item, string path)
         {
-            Answer(f => f.AcceptButton != null && f.GetType().Name == "DialogForm", f => ((Button)f.AcceptButton).PerformClick());
+            Ui(() => Field<FolderBrowserDialog>(dialog).SelectedPath = path);
+            Click(item);
+            Answer(f => f.GetType().Name == "DialogForm", f => ((Button)f.AcceptButton).PerformClick());
+        }
+
+        /// <summary>Scans a folder into the library and returns the count message.</summary>
+        public string AddStorage(string path)
+        {
+            ChooseFolder("libraryLocationFolderDialog", "chooseLibraryLocationToolStripMenuItem", path);
+            var message = AnswerMessage();
+            WaitIdle();
+            return message;
+        }
+
+        /// <summary>Runs a Match IT pass and returns the count message.</summary>
+        public string Match(string item)
+        {
+            Click(item);
+            var message = AnswerMessage();
+            WaitIdle();
+            return message;
+        }
+
+        public BindingList<MainForm.GrabberItemList> Favourites
+        {
+            get { return Ui(() => (BindingList<MainForm.GrabberItemList>)Grid.DataSource); }
+        }
+
+        public void ImportAs(string login)
+        {
+            Click("importToolStripMenuItem");
+            Answer(f => f is ChooseLoginBox, f =>
+            {
+                f.Controls["loginTextBox"].Text = login;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+        }
+
+        public static string NewFolder()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "fmGrabber-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        /// <summary>
+        /// Writes a few silent MPEG frames to a file and tags them with a title and a performer,
+        /// where given.
+        /// </summary>
+        public static string Song(string folder, string file, string title, string performer)
+        {
+            Directory.CreateDirectory(folder);
+            var path = Path.Combine(folder, file);
+            var frame = new byte[417];
+            frame[0] = 0xFF; frame[1] = 0xFB; frame[2] = 0x90; frame[3] = 0x64;
+            using (var stream = File.Create(path))
+                for (var i = 0; i < 4; i++)
+                    stream.Write(frame, 0, frame.Length);
+            using (var tagged = TagLib.File.Create(path))
+            {
+                tagged.Tag.Title = title;
+                tagged.Tag.Performers = performer == null ? new string[0] : new[] { performer };
+                tagged.Save();
+            }
+            return path;
         }
 
         public static void Until(Func<bool> done)
@@ -107,7 +173,7 @@ namespace fmGrabber.Tests
             var watch = Stopwatch.StartNew();
             while (!done())
             {
-                Assert.True(watch.ElapsedMilliseconds < 30000, "timed out");
+                Assert.True(watch.ElapsedMilliseconds < 30000, "timed out; open windows: " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + f.Visible + ":" + f.Enabled + ":" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f))));
                 Thread.Sleep(50);
             }
         }
@@ -149,7 +215,8 @@ namespace fmGrabber.Tests
 
         public void Dispose()
         {
-            Ui(() => Form.Close());
+            if (!Form.IsDisposed)
+                Ui(() => Form.Close());
         }
     }
 }

@@ -31,16 +31,16 @@ namespace fmGrabber.Tests
             {
                 try
                 {
-                    ImportAs(app, "solronor");
+                    app.ImportAs("solronor");
                     app.WaitIdle();
-                    var rows = app.Ui(() => (BindingList<MainForm.GrabberItemList>)app.Grid.DataSource);
+                    var rows = app.Favourites;
                     Assert.Equal(new[] { "AC/DC", "DAFT PUNK", "NIRVANA", "PORTISHEAD", "MASSIVE ATTACK" }, rows.Select(r => r.SongAuthor));
                     Assert.Equal("AROUND THE WORLD", rows[1].SongTitle);
                     Assert.All(rows, r => Assert.True(r.Selected));
                     Assert.Equal(3, app.Ui(() => app.Form.GetProgressBar().Value));
                     Assert.Contains("5", app.Ui(() => app.Item("importedFavsToolStripMenuItem").Text));
 
-                    ImportAs(app, "nobody-here");
+                    app.ImportAs("nobody-here");
                     Assert.Equal("User not found", Driver.AnswerMessage());
                     app.WaitIdle();
                     Assert.Empty(app.Field<BindingList<MainForm.GrabberItemList>>("_importedList"));
@@ -51,16 +51,6 @@ namespace fmGrabber.Tests
                     stub.Kill();
                 }
             }
-        }
-
-        private static void ImportAs(Driver app, string login)
-        {
-            app.Click("importToolStripMenuItem");
-            Driver.Answer(f => f is ChooseLoginBox, f =>
-            {
-                f.Controls["loginTextBox"].Text = login;
-                ((Button)f.AcceptButton).PerformClick();
-            });
         }
     }
 }
