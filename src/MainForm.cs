@@ -178,11 +178,11 @@ namespace fmGrabber
                         _processRunning = true;
                         if (ScanCollection())
                         {
-                            // This message box is shown from the worker thread before the GUI is
+                            // This message box is shown on the UI thread before the GUI is
                             // re-enabled.
-                            MessageBox.Show(String.Format(Resources.collection_result, _collectionList.Count));
                             Invoke(new MethodInvoker(delegate
                             {
+                                MessageBox.Show(String.Format(Resources.collection_result, _collectionList.Count));
                                 GuiEnabled(true);
                                 MenuStatus(FmMenuStatusEnum.PROCESS);
                             }));
@@ -269,12 +269,13 @@ namespace fmGrabber
                     {
                         //uglyReport
                         if (_uglyReports)
-                        {
-                            if (tagfile != null)
-                                MessageBox.Show(Resources.ugly_file + tagfile.Name + Resources.nl + ex.Message);
-                            else
-                                MessageBox.Show(Resources.ugly_file + Resources.nl + ex.Message);
-                        }
+                            Invoke(new MethodInvoker(delegate
+                            {
+                                if (tagfile != null)
+                                    MessageBox.Show(Resources.ugly_file + tagfile.Name + Resources.nl + ex.Message);
+                                else
+                                    MessageBox.Show(Resources.ugly_file + Resources.nl + ex.Message);
+                            }));
                     }
                     // Cancel is checked once per file, including files that were skipped or
                     // failed.
@@ -309,7 +310,7 @@ namespace fmGrabber
             catch (Exception ex)
             {
                 if (_uglyReports)
-                    MessageBox.Show(ex.Message);
+                    Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
                 return false;
             }
             // Scanned files are appended to _collectionList, so choosing another folder adds to
@@ -354,9 +355,9 @@ namespace fmGrabber
                 {
                     // This is the count of favourites still selected after the join. Only
                     // favourites with a winner stay selected.
-                    MessageBox.Show(String.Format(Resources.collection_join_result,_importedList.Count(x => x.Selected)));
                     Invoke(new MethodInvoker(delegate
                     {
+                        MessageBox.Show(String.Format(Resources.collection_join_result,_importedList.Count(x => x.Selected)));
                         MenuStatus(FmMenuStatusEnum.CopyToDest);
                         GuiEnabled(true);
                     }));
@@ -473,7 +474,7 @@ namespace fmGrabber
             catch (Exception ex)
             {
                 if (_uglyReports)
-                    MessageBox.Show(ex.Message);
+                    Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
                 return false;
             }
             return true;
@@ -560,10 +561,11 @@ namespace fmGrabber
                 {
                     _processRunning = true;
                     // The GUI is re-enabled whether CopyFiles succeeds or fails.
-                    if (CopyFiles(copyDestinationFolderDialog.SelectedPath))
-                        MessageBox.Show(Resources.finished);
+                    var copied = CopyFiles(copyDestinationFolderDialog.SelectedPath);
                     Invoke(new MethodInvoker(delegate
                     {
+                        if (copied)
+                            MessageBox.Show(Resources.finished);
                         GuiEnabled(true);
                     }));
                     _processRunning = false;
@@ -630,7 +632,7 @@ namespace fmGrabber
             catch (Exception ex)
             {
                 if (_uglyReports)
-                    MessageBox.Show(ex.Message);
+                    Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
                 return false;
             }
             return true;

@@ -52,7 +52,7 @@ namespace fmGrabber
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message);
+                form.Invoke(new MethodInvoker(() => MessageBox.Show(ex.Message)));
                 return new BindingList<MainForm.GrabberItemList>();
             }
             return loved;
