@@ -21,6 +21,8 @@ namespace fmGrabber.Tests
     public sealed class Driver : IDisposable
     {
         public readonly MainForm Form;
+        private readonly Thread _thread;
+        private int _clicksRunning;
 
         public Driver()
         {
@@ -36,6 +38,7 @@ namespace fmGrabber.Tests
             thread.Start();
             Assert.True(shown.Wait(30000), "the main window did not open");
             Form = form;
+            _thread = thread;
         }
 
         public T Ui<T>(Func<T> read)
@@ -67,7 +70,12 @@ namespace fmGrabber.Tests
         /// <summary>Clicks a menu item without waiting, as a dialog may open behind it.</summary>
         public void Click(string name)
         {
-            Form.BeginInvoke(new MethodInvoker(() => Item(name).PerformClick()));
+            Interlocked.Increment(ref _clicksRunning);
+            Form.BeginInvoke(new MethodInvoker(() =>
+            {
+                Item(name).PerformClick();
+                Interlocked.Decrement(ref _clicksRunning);
+            }));
         }
 
         /// <summary>Waits for the menu to be enabled again, as each job's end enables it.</summary>
@@ -83,7 +91,7 @@ namespace fmGrabber.Tests
         public static Form Answer(Func<Form, bool> which, Action<Form> act)
         {
             Form found = null;
-            Until(() => (found = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.IsHandleCreated && f.Visible && which(f))) != null);
+            Until(() => (found = OpenForms().FirstOrDefault(f => f.IsHandleCreated && f.Visible && which(f))) != null);
             found.Invoke(new MethodInvoker(() => act(found)));
             Until(() => found.IsDisposed || !found.Visible);
             return found;
@@ -173,9 +181,23 @@ namespace fmGrabber.Tests
             var watch = Stopwatch.StartNew();
             while (!done())
             {
-                Assert.True(watch.ElapsedMilliseconds < 30000, "timed out; open windows: " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + f.Visible + ":" + f.Enabled + ":" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f))));
+                if (watch.ElapsedMilliseconds > 30000)
+                    Assert.Fail("timed out; open windows: " + string.Join(" | ", OpenForms().Select(f => f.GetType().Name + ":" + f.Text + ":" + f.Visible + ":" + f.Enabled + ":" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f))));
                 Thread.Sleep(50);
             }
+        }
+
+        /// <summary>A copy of Application.OpenForms, which the UI threads change while it is read.</summary>
+        public static Form[] OpenForms()
+        {
+            while (true)
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                }
         }
 
         public static string RepoPath(string relative)
@@ -213,10 +235,16 @@ namespace fmGrabber.Tests
             return stub;
         }
 
+        /// <summary>
+        /// Closes the window once its clicks have returned (a close inside a message box's loop is
+        /// lost) and waits for its thread to end, so no two tests' windows overlap.
+        /// </summary>
         public void Dispose()
         {
+            Until(() => _clicksRunning == 0);
             if (!Form.IsDisposed)
                 Ui(() => Form.Close());
+            Assert.True(_thread.Join(30000), "the main window's thread did not end");
         }
     }
 }

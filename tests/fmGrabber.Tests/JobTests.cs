@@ -232,6 +232,7 @@ namespace fmGrabber.Tests
             Assert.Equal("The library scan failed or was cancelled.", Driver.AnswerMessage("scan failed"));
             Assert.Equal("A process is running: it is being cancelled.", Driver.AnswerMessage("being cancelled"));
             Driver.Until(() => app.Form.IsDisposed);
+            app.Dispose();
         }
     }
 }
