@@ -377,8 +377,10 @@ namespace fmGrabber
         {
             // Both sides are lowercased and then stripped of everything except a-z and 0-9, so
             // "AC/DC" and "ac dc" both become "acdc". Accented letters and spaces are removed as
-            // well.
-            return regexInstance.Replace(odd.ToLower(), "").Equals(regexInstance.Replace(even.ToLower(), ""));
+            // well. A name with nothing left, such as one wholly in another script, is compared
+            // whole instead, so it does not equal every other such name.
+            var oddSimple = regexInstance.Replace(odd.ToLower(), "");
+            return oddSimple.Length > 0 ? oddSimple.Equals(regexInstance.Replace(even.ToLower(), "")) : odd.ToLower().Equals(even.ToLower());
         }
 
 

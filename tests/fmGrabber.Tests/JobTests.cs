@@ -20,7 +20,8 @@ namespace fmGrabber.Tests
             public readonly string Library = Driver.NewFolder();
             public readonly string SecondLibrary = Driver.NewFolder();
             public readonly string BadLibrary = Driver.NewFolder();
-            public readonly string AcDc, Nirvana, GloryBoxx, BadSong;
+            public readonly string OtherScriptLibrary = Driver.NewFolder();
+            public readonly string AcDc, Nirvana, GloryBoxx, BadSong, Kukushka;
 
             public Music()
             {
@@ -32,6 +33,8 @@ namespace fmGrabber.Tests
                 File.WriteAllText(Path.Combine(Library, "notes.txt"), "not music");
                 Driver.Song(SecondLibrary, "around_the_world.mp3", "Around the World", "Daft Punk");
                 BadSong = Driver.Song(BadLibrary, "bad.mp3", "Title Only", null);
+                Driver.Song(OtherScriptLibrary, "utekai.mp3", "Утекай", "Мумий Тролль");
+                Kukushka = Driver.Song(OtherScriptLibrary, "kukushka.mp3", "Кукушка", "AC DC");
             }
 
             public void Dispose()
@@ -98,6 +101,15 @@ namespace fmGrabber.Tests
                 Assert.Equal(new[] { "AC/DC", "NIRVANA" }, FoundAuthors(app));
                 var acdc = app.Favourites[0];
                 Assert.Equal(Tuple.Create(_music.AcDc, 100.0, true), Tuple.Create(acdc.SongLocation, acdc.SongMatch, acdc.Selected));
+
+                // Names wholly in another script reduce to "": they are then compared whole, so
+                // КИНО is not taken for another such song, and КУКУШКА still finds its own.
+                app.AddStorage(_music.OtherScriptLibrary);
+                app.ImportAs("kino");
+                app.WaitIdle();
+                Assert.Equal("Matching finished: 1 favourites selected.", app.Match("regExpSpecialcharsToolStripMenuItem"));
+                Assert.Equal(new[] { "AC/DC" }, FoundAuthors(app));
+                Assert.Equal(_music.Kukushka, app.Favourites[1].SongLocation);
             }
         }
 
