@@ -20,8 +20,8 @@ namespace fmGrabber
         private const string Version = "2.1";
 
         /// <summary>
-        /// Extensions must be lowercase and include the dot, because Path.GetExtension output is
-        /// compared exactly.
+        /// Extensions include the dot, as Path.GetExtension output does, and are compared with it
+        /// ignoring case.
         /// </summary>
         private readonly string[] _musicFiles = { ".mp3", ".wav", ".flac", ".wma", ".mp4" };
         private readonly Random _random = new Random();
@@ -224,11 +224,10 @@ namespace fmGrabber
                 // every file. A new interval is drawn after each refresh.
                 var cuttoff = _random.Next(234) + 1;
 
-                // The extension check uses ordinal ==, so only the lowercase forms listed in
-                // _musicFiles are picked up.
+                // The extension check ignores case, so ".MP3" is picked up as ".mp3" is.
                 var getDucks =
                     from duck in Directory.EnumerateFiles(_collectionPath, "*", SearchOption.AllDirectories)
-                    where _musicFiles.Any(ext => ext == Path.GetExtension(duck))
+                    where _musicFiles.Any(ext => ext.Equals(Path.GetExtension(duck), StringComparison.OrdinalIgnoreCase))
                     select duck;
 
                 foreach (var track in getDucks)
