@@ -99,12 +99,13 @@ namespace fmGrabber
 
         private void importToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The GUI is disabled before the running check, and the early return leaves it
-            // disabled.
+            // The GUI is disabled before the running check, and the early return enables it again,
+            // as it was when the item was clicked.
             GuiEnabled(false);
             if (_processRunning)
             {
                 MessageBox.Show(Resources.process_running_wait);
+                GuiEnabled(true);
                 return;
             }
             // The old list is cleared before the login dialog, so cancelling the dialog still
@@ -162,6 +163,7 @@ namespace fmGrabber
             if (_processRunning)
             {
                 MessageBox.Show(Resources.process_running_wait);
+                GuiEnabled(true);
                 return;
             }
 
@@ -346,6 +348,7 @@ namespace fmGrabber
             if (_processRunning)
             {
                 MessageBox.Show(Resources.process_running_wait);
+                GuiEnabled(true);
                 return;
             }
             var processThread = new Thread(() =>
