@@ -23,7 +23,7 @@ namespace fmGrabber
         /// Extensions include the dot, as Path.GetExtension output does, and are compared with it
         /// ignoring case.
         /// </summary>
-        private readonly string[] _musicFiles = { ".mp3", ".wav", ".flac", ".wma", ".mp4" };
+        private readonly string[] _musicExtensions = { ".mp3", ".wav", ".flac", ".wma", ".mp4" };
         private readonly Random _random = new Random();
 
         private BindingList<GrabberItemList> _importedList = new BindingList<GrabberItemList>();
@@ -221,18 +221,18 @@ namespace fmGrabber
                     progressBar.Style = ProgressBarStyle.Marquee;
                 }));
 
-                var cc = 0;
+                var addedCount = 0;
                 // The caption is refreshed after a random 1 to 234 added files rather than after
                 // every file. A new interval is drawn after each refresh.
                 var cuttoff = _random.Next(234) + 1;
 
                 // The extension check ignores case, so ".MP3" is picked up as ".mp3" is.
-                var getDucks =
-                    from duck in Directory.EnumerateFiles(_collectionPath, "*", SearchOption.AllDirectories)
-                    where _musicFiles.Any(ext => ext.Equals(Path.GetExtension(duck), StringComparison.OrdinalIgnoreCase))
-                    select duck;
+                var musicFiles =
+                    from file in Directory.EnumerateFiles(_collectionPath, "*", SearchOption.AllDirectories)
+                    where _musicExtensions.Any(ext => ext.Equals(Path.GetExtension(file), StringComparison.OrdinalIgnoreCase))
+                    select file;
 
-                foreach (var track in getDucks)
+                foreach (var track in musicFiles)
                 {
 
                     TagLib.File tagfile = null;
@@ -245,7 +245,7 @@ namespace fmGrabber
                         if (tagfile.Tag.Title == null || tagfile.Tag.Performers == null || tagfile.Tag.Performers[0] == null)
                             continue;
 
-                        var xgl = new GrabberItemList
+                        var song = new GrabberItemList
                         {
                             SongTitle = tagfile.Tag.Title,
                             SongAuthor = tagfile.Tag.Performers[0],
@@ -253,10 +253,10 @@ namespace fmGrabber
                         };
 
                         //collection now
-                        _collectionList.Add(xgl);
+                        _collectionList.Add(song);
 
-                        // cc counts only files that were added, not every file enumerated.
-                        if ((++cc) % cuttoff == 0)
+                        // addedCount counts only files that were added, not every file enumerated.
+                        if ((++addedCount) % cuttoff == 0)
                         {
                             Invoke(new MethodInvoker(delegate
                             {
