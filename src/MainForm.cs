@@ -113,11 +113,11 @@ namespace fmGrabber
             if (_importedList != null)
                 _importedList.Clear();
 
-            var chlp = new ChooseLoginBox();
-            var resDlg = chlp.ShowDialog();
-            var login = chlp.getChoosenLogin();
-            chlp.Dispose();
-            if (resDlg == DialogResult.OK && !String.IsNullOrEmpty(login))
+            var loginBox = new ChooseLoginBox();
+            var dialogResult = loginBox.ShowDialog();
+            var login = loginBox.getChoosenLogin();
+            loginBox.Dispose();
+            if (dialogResult == DialogResult.OK && !String.IsNullOrEmpty(login))
             {
                 var processThread = new Thread(() =>
                 {
@@ -517,10 +517,10 @@ namespace fmGrabber
                 state.Stop();
         }
 
-        private void GuiEnabled(bool st)
+        private void GuiEnabled(bool enabled)
         {
-            MainMenuStrip.Enabled = st;
-            listGridView.Enabled = st;
+            MainMenuStrip.Enabled = enabled;
+            listGridView.Enabled = enabled;
         }
 
         private void listGridView_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -529,11 +529,11 @@ namespace fmGrabber
             {
                 // A header click inverts each row's checkbox separately rather than setting them
                 // all to one value.
-                var joo = !Convert.ToBoolean(row.Cells[songCopyDataGridViewCheckBoxColumn.Name].Value);
-                row.Cells[songCopyDataGridViewCheckBoxColumn.Name].Value = joo;
+                var selected = !Convert.ToBoolean(row.Cells[songCopyDataGridViewCheckBoxColumn.Name].Value);
+                row.Cells[songCopyDataGridViewCheckBoxColumn.Name].Value = selected;
                 // Row index is used as the list index, which holds while the grid shows
                 // _importedList in its own order.
-                _importedList[row.Index].Selected = joo;
+                _importedList[row.Index].Selected = selected;
             }
 
         }
@@ -543,9 +543,9 @@ namespace fmGrabber
             // A RowIndex of -1 is the header row, which the header-click handler toggles.
             if (e.RowIndex == -1)
                 return;
-            var joo = !Convert.ToBoolean(listGridView.Rows[e.RowIndex].Cells[songCopyDataGridViewCheckBoxColumn.Name].Value);
-            listGridView.Rows[e.RowIndex].Cells[songCopyDataGridViewCheckBoxColumn.Name].Value = joo;
-            _importedList[e.RowIndex].Selected = joo;
+            var selected = !Convert.ToBoolean(listGridView.Rows[e.RowIndex].Cells[songCopyDataGridViewCheckBoxColumn.Name].Value);
+            listGridView.Rows[e.RowIndex].Cells[songCopyDataGridViewCheckBoxColumn.Name].Value = selected;
+            _importedList[e.RowIndex].Selected = selected;
         }
 
         private void clearLibraryCollectionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -612,10 +612,10 @@ namespace fmGrabber
                         //jezeli plik istnieje
                         if (System.IO.File.Exists(destpath))
                         {
-                            var tCopyN = 1;
+                            var copyNumber = 1;
                             do
                             {
-                                filename = Path.GetFileNameWithoutExtension(x.SongLocation) + "_" + (tCopyN++) + Path.GetExtension(x.SongLocation);
+                                filename = Path.GetFileNameWithoutExtension(x.SongLocation) + "_" + (copyNumber++) + Path.GetExtension(x.SongLocation);
                                 destpath = selectedPath + "\\" + filename;
                             } while (System.IO.File.Exists(destpath));
 
