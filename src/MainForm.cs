@@ -375,14 +375,14 @@ namespace fmGrabber
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        private bool _sCompare(string odd, string even, Regex regexInstance)
+        private bool _sCompare(string first, string second, Regex regexInstance)
         {
             // Both sides are lowercased and then stripped of everything except a-z and 0-9, so
             // "AC/DC" and "ac dc" both become "acdc". Accented letters and spaces are removed as
             // well. A name with nothing left, such as one wholly in another script, is compared
             // whole instead, so it does not equal every other such name.
-            var oddSimple = regexInstance.Replace(odd.ToLower(), "");
-            return oddSimple.Length > 0 ? oddSimple.Equals(regexInstance.Replace(even.ToLower(), "")) : odd.ToLower().Equals(even.ToLower());
+            var firstSimple = regexInstance.Replace(first.ToLower(), "");
+            return firstSimple.Length > 0 ? firstSimple.Equals(regexInstance.Replace(second.ToLower(), "")) : first.ToLower().Equals(second.ToLower());
         }
 
 
@@ -449,21 +449,21 @@ namespace fmGrabber
                             // the outer loop also runs in parallel. The compare-and-set of
                             // bestMatchScore and bestMatch runs under a lock, so the best song wins
                             // with its own score.
-                            Parallel.ForEach(_collectionList, (song, state2) =>
+                            Parallel.ForEach(_collectionList, (song, innerState) =>
                             {
                                 // Title and artist proximities are averaged, so each counts for
                                 // half. For example, 1.0 and 0.8 give 0.9, which is not above the
                                 // default 0.9 minimum.
-                                var dblTemp = JaroWinklerUtil.proximity(song.SongTitle, one.SongTitle) + JaroWinklerUtil.proximity(song.SongAuthor, one.SongAuthor);
-                                dblTemp /= 2;
+                                var score = JaroWinklerUtil.proximity(song.SongTitle, one.SongTitle) + JaroWinklerUtil.proximity(song.SongAuthor, one.SongAuthor);
+                                score /= 2;
                                 lock (bestMatchLock)
                                 {
-                                    if (dblTemp > bestMatchScore)
+                                    if (score > bestMatchScore)
                                     {
-                                        bestMatchScore = dblTemp;
+                                        bestMatchScore = score;
                                         bestMatch = song;
-                                        if (2.0.Equals(dblTemp))
-                                            state2.Stop();
+                                        if (2.0.Equals(score))
+                                            innerState.Stop();
                                     }
                                 }
                             });//inner parallel
